@@ -584,14 +584,14 @@ public class Menu3D : MonoBehaviour
 		}
 
 		/// <summary>
-		/// Builds the 20-team calendar once. If "ligueday" already exists, the saved calendar is
+		/// Builds the league's calendar once (TeamSelection.nteams teams). If "ligueday" already exists, the saved calendar is
 		/// kept.
 		/// </summary>
 		void calculateChamp ()
 		{
 				if(PlayerPrefs.GetInt("ligueday", -1) == -1)
 				{
-						int nTeams = 20;
+						int nTeams = TeamSelection.nteams;
 						
 						Team[] Equipos = new Team[nTeams];
 						List<Renc> Encuentros = new List<Renc>();
@@ -601,7 +601,7 @@ public class Menu3D : MonoBehaviour
 								Team eq = new Team();
 								eq.index = i;
 								eq.nplayed = 0;
-								// Each team starts with the 19 other team ids it has not yet been
+								// Each team starts with the nTeams - 1 other team ids it has not yet been
 								// drawn against.
 								eq.matches = new List<int>();
 								for (int j = 0; j < nTeams; j++) {
@@ -614,7 +614,7 @@ public class Menu3D : MonoBehaviour
 						}
 				
 				
-						// There are 19 days with at most 10 matches each. A team is skipped on day
+						// There are nTeams - 1 days with at most 10 matches each. A team is skipped on day
 						// j if it was already drawn that day, either as home or as an opponent.
 						for (int j = 0; j < nTeams - 1; j++) {
 								int nObtenidos = 0;

@@ -115,7 +115,7 @@ public class OpponentSelection : MonoBehaviour {
 		shirts = new GameObject[20];
 		for (int i = 0; i<5; i++) {
 			for (int j = 0; j<4; j++) {
-				if (j*5+i<=TeamSelection.nteams) {
+				if (j*5+i<TeamSelection.nteams) {
 					// Columns are 7.35 world units apart, and rows drop 4 units from y 12.
 					GameObject sh = Instantiate(shirt, new Vector3(0.5f+i*7.35f, 12f-j*4f,0f), shirt.transform.rotation) as GameObject;
 					

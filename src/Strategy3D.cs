@@ -11,7 +11,7 @@ public class Strategy3D : MonoBehaviour
 	/// Indexed by strategy + 1, so row 0 is allocated but never filled. Rows 1..5 hold 11 players
 	/// each; x and y place the diagram marks.
 	/// </summary>
-	private static Vector4[][] start_positions;
+	public static Vector4[][] start_positions;
 	public static int ilang = 0;
 	public static int nlang = 6;
 	private string[][] textes;
