@@ -305,7 +305,7 @@ public static class Host
 			if (d.kind == "label" && !buttons.Exists (b => overlap (b.rect, d.rect)))
 				s.Append ("label: " + d.text + "\n");
 			if (d.kind == "button")
-				s.Append ("button " + buttons.IndexOf (d) + ": " + d.texture.name + " " + string.Join (" / ", GUI.drawn.FindAll (l => l.kind == "label" && overlap (d.rect, l.rect)).Select (l => l.text)) + "\n");
+				s.Append (("button " + buttons.IndexOf (d) + ": " + d.texture.name + " " + string.Join (" / ", GUI.drawn.FindAll (l => l.kind == "label" && overlap (d.rect, l.rect)).Select (l => l.text))).TrimEnd () + "\n");
 		}
 		if (text != "")
 			s.Append ("text: " + text + "\n");

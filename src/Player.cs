@@ -48,9 +48,7 @@ public class Player : MonoBehaviour
 	/// Spreads the shortest turn from roty to aimroty over 10 steps.
 	/// </summary>
 	protected void setDRotY(){
-		float d = aimroty-roty;
-		while(d>Mathf.PI) d-=Mathf.PI*2;
-		while(d<-Mathf.PI) d+=Mathf.PI*2;
+		float d = turn();
 		droty = d/10f;
 		if(Mathf.Abs(d)<0.01f){
 			roty = aimroty;
@@ -61,16 +59,23 @@ public class Player : MonoBehaviour
 	}
 
 	protected void setRotY(){
-		float d = aimroty-roty;
-		while(d>Mathf.PI) d-=Mathf.PI*2;
-		while(d<-Mathf.PI) d+=Mathf.PI*2;
-		if(Mathf.Abs(d)<=Mathf.Abs(droty)){
+		if(Mathf.Abs(turn())<=Mathf.Abs(droty)){
 			roty = aimroty;
 			droty = 0;
 		}
 		else roty+=droty;
 		croty=Mathf.Cos(roty);
 		sroty=Mathf.Sin(roty);
+	}
+
+	/// <summary>
+	/// The shortest turn from roty to aimroty, within -PI..PI.
+	/// </summary>
+	float turn(){
+		float d = aimroty-roty;
+		while(d>Mathf.PI) d-=Mathf.PI*2;
+		while(d<-Mathf.PI) d+=Mathf.PI*2;
+		return d;
 	}
 
 	/// <summary>
