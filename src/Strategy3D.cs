@@ -9,7 +9,7 @@ public class Strategy3D : MonoBehaviour
 	private int nsentences = 20;
 	/// <summary>
 	/// Indexed by strategy + 1, so row 0 is allocated but never filled. Rows 1..5 hold 11 players
-	/// each; x and y place the diagram marks.
+	/// each; x and y place the diagram marks and the players in stadium1.
 	/// </summary>
 	public static Vector4[][] start_positions;
 	public static int ilang = 0;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Default, Once, Loop }
+	public enum WrapMode { Default, Loop }
 
 	public class AnimationState
 	{

@@ -7,7 +7,7 @@ namespace UnityEngine
 {
 	public enum EventType { MouseUp, Repaint }
 
-	public enum TextAnchor { UpperLeft, MiddleLeft, MiddleCenter, MiddleRight }
+	public enum TextAnchor { MiddleLeft, MiddleCenter, MiddleRight }
 
 	public enum ScaleMode { StretchToFill, ScaleToFit }
 

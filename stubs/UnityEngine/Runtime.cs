@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 
 	public enum SystemLanguage { English, French, Spanish, German, Italian, Portuguese, Unknown }
 
