@@ -108,15 +108,18 @@ public class GameManager : MonoBehaviour
 			int t1 = getTeam1(day, j);
 			int t2 = getTeam2(day, j);
 			if(t1==-1 || t2==-1) continue;
-			int s1 = Random.Range(0, TeamSelection.strength2014[t1]/20);
-			int s2 = Random.Range(0, TeamSelection.strength2014[t2]/20);
+			int s1, s2;
 			if(t1==TeamSelection.playerTeam && t2==OpponentSelection.opponentTeam){
 				s1 = team1Score;
 				s2 = team2Score;
 			}
-			if(t2==TeamSelection.playerTeam && t1==OpponentSelection.opponentTeam){
+			else if(t2==TeamSelection.playerTeam && t1==OpponentSelection.opponentTeam){
 				s1 = team2Score;
 				s2 = team1Score;
+			}
+			else{
+				s1 = Random.Range(0, TeamSelection.strength2014[t1]/20);
+				s2 = Random.Range(0, TeamSelection.strength2014[t2]/20);
 			}
 			PlayerPrefs.SetInt("day"+day+"score"+t1, s1);
 			PlayerPrefs.SetInt("day"+day+"score"+t2, s2);
