@@ -218,7 +218,7 @@ public static class Host
 	static void shirtView (GameObject cam)
 	{
 		cam.transform.position = new Vector3 (15.2f, 6, -10);
-		((Camera)cam.GetComponent (typeof(Camera))).orthographicSize = 12;
+		((Camera)cam.GetComponent (typeof(Camera))).orthographicSize = 10;
 	}
 
 	static GameObject shirt ()

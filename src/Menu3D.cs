@@ -615,22 +615,28 @@ public class Menu3D : MonoBehaviour
 				
 				
 						// There are nTeams - 1 days with at most 10 matches each. A team is skipped on day
-						// j if it was already drawn that day, either as home or as an opponent.
+						// j if it was already drawn that day (drawn), either as home or as an opponent.
 						for (int j = 0; j < nTeams - 1; j++) {
 								int nObtenidos = 0;
+								List<int> drawn = new List<int>();
 								for (int i = 0; i < nTeams; i++) {
 										Renc e = new Renc ();
 										Team eq1 = Equipos [i];
-										if (eq1.nplayed >= (j + 1) || nObtenidos >= 10)
+										if (drawn.Contains(eq1.index) || nObtenidos >= 10)
 												continue;
-										eq1.nplayed++;
-										// Random opponent from the teams still remaining. Both
+										// Random opponent from the teams still remaining that are not
+										// drawn yet that day; a team with none sits the day out. Both
 										// sides remove each other so the pair is never drawn again
 										// from either list.
-										int index = UnityEngine.Random.Range (0, eq1.matches.Count);
-										int idx = eq1.matches [index];
+										List<int> free = eq1.matches.FindAll(t => !drawn.Contains(t));
+										if (free.Count == 0)
+												continue;
+										eq1.nplayed++;
+										int idx = free [UnityEngine.Random.Range (0, free.Count)];
 										Team eq2 = Equipos [idx];
-										eq1.matches.RemoveAt (index);
+										eq1.matches.Remove (idx);
+										drawn.Add (eq1.index);
+										drawn.Add (idx);
 				
 										int match = 0;
 										for (match=0; match < eq2.matches.Count; match++)

@@ -177,6 +177,7 @@ public class JobTests
 		Assert.Equal (calendar.Count, calendar.Select (f => (Math.Min (f.a, f.b), Math.Max (f.a, f.b))).Distinct ().Count ());
 		Assert.All (calendar, f => Assert.True (f.a != f.b && f.a < 20 && f.b < 20));
 		Assert.All (calendar.GroupBy (f => f.day), d => Assert.True (d.Count () <= 10));
+		Assert.All (calendar.GroupBy (f => f.day), d => Assert.Equal (2 * d.Count (), d.SelectMany (f => new[] { f.a, f.b }).Distinct ().Count ()));
 		cmd ("key escape");
 		cmd ("click 1");
 		Assert.Equal (calendar, fixtures ());
@@ -196,6 +197,7 @@ public class JobTests
 		string s = run ("click 2", "click 0", "click 0");
 		Assert.StartsWith ("== SelectOppoTeam", s);
 		Assert.Contains ("button 1: emptyTexture dortmund / strength 118%", s);
+		Assert.Contains ("button 5: emptyTexture monchengladbach / strength 110%", s);
 		Assert.Equal (18, find<OpponentSelection> ().shirts.Count (o => o != null));
 		s = cmd ("click 4");
 		Assert.Equal (4, OpponentSelection.opponentTeam);
