@@ -36,7 +36,7 @@ public class OpponentSelection : MonoBehaviour {
 				ilang = 1;
 				break;
 			case SystemLanguage.Spanish:
-				ilang = 0;
+				ilang = 2;
 				break;
 			case SystemLanguage.German:
 				ilang = 3;
@@ -63,7 +63,7 @@ public class OpponentSelection : MonoBehaviour {
 		textes [1] [1] = "force";
 		
 		textes [2] [0] = "celige tu oponente";
-		textes [2] [1] = "siguiente";
+		textes [2] [1] = "fuerza";
 		
 		textes [3] [0] = "Wähle dein Gegner";
 		textes [3] [1] = "Stärke";

@@ -79,7 +79,7 @@ public class Strategy3D : MonoBehaviour
 				break;
 
 			case SystemLanguage.Spanish:
-				ilang = 0;
+				ilang = 2;
 				break;
 
 			case SystemLanguage.German:
@@ -143,7 +143,7 @@ public class Strategy3D : MonoBehaviour
 		textes [2] [8] = "sombras activadas";
 		textes [2] [9] = "sombras desactivada";
 		textes [2] [10] = "efectos de sonido activados";
-		textes [2] [12] = "efectos de sonido desactivados";
+		textes [2] [11] = "efectos de sonido desactivados";
 		textes [2] [12] = "cambiar equipo";
 		textes [2] [13] = "creditos";
 		textes [2] [14] = "quitter";
