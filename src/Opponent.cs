@@ -64,10 +64,10 @@ public class Opponent : MonoBehaviour {
             {
                 // The integer overload of Random.Range excludes the maximum, so this picks a team
                 // from 0 to 17. The loop rerolls until it differs from the player's team.
-                OpponentSelection.opponentTeam = (int)Random.Range(0, 18);
+                OpponentSelection.opponentTeam = Random.Range(0, 18);
                 while (OpponentSelection.opponentTeam == TeamSelection.playerTeam)
                 {
-                    OpponentSelection.opponentTeam = (int)Random.Range(0, 18);
+                    OpponentSelection.opponentTeam = Random.Range(0, 18);
                 }
                 // The generated pairing is saved in fixture slot 9 of this day so that other
                 // screens can read it back.
@@ -229,7 +229,7 @@ public class Opponent : MonoBehaviour {
 		setPlayer ();
 
         // The integer range 0-4 gives strategy 0..4. GameManager stores it one-based, as 1..5.
-        strategy = (int)Random.Range(0,5);
+        strategy = Random.Range(0,5);
         GameManager.oppoconfiguration = strategy+1;
 	}
 	

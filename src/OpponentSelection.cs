@@ -165,7 +165,7 @@ public class OpponentSelection : MonoBehaviour {
 	
 	void ShowObjectNameInGUIForObject(GameObject targetObject, int i) {
 
-		Vector2 targetObjPos = (Vector2)Camera.main.WorldToScreenPoint(targetObject.transform.position);
+		Vector2 targetObjPos = Camera.main.WorldToScreenPoint(targetObject.transform.position);
 		targetObjPos.y = Screen.height - targetObjPos.y;
 		// This shifts the position left by half the label width, 40*size, so the labels centre on
 		// the shirt.

@@ -292,8 +292,8 @@ public class Strategy3D : MonoBehaviour
 
 		// Layout is designed for a 1280x800 reference screen. Taking the smaller ratio keeps the
 		// whole canvas visible. For example, at 1920x1080, f = 1.35 and w = 1.5, so scl = 1.35.
-		f = (float)(Screen.height) / 800.0f;
-		w = (float)(Screen.width) / 1280.0f;
+		f = Screen.height / 800.0f;
+		w = Screen.width / 1280.0f;
 
 		scl = (f < w) ? f : w;
 
@@ -449,7 +449,7 @@ public class Strategy3D : MonoBehaviour
 			// c / 6 is integer division, so oy is the cell row and ox the column. For cell 34, the
 			// UV rectangle starts at x 0.5 and y (896 - 640) / 1024 = 0.25, because UV y counts up
 			// from the bottom.
-			oy = (int)Mathf.Floor (c / 6);
+			oy = Mathf.Floor (c / 6);
 			ox = c - oy * 6;
 
 			GUI.DrawTextureWithTexCoords (new Rect ((Screen.width - 1380 * scl) / 2 + x + j * fontsize * scale, (Screen.height - 900 * scl) / 2 + y, fontsize * scale, fontsize * scale), font, new Rect (ox * 128 / 1024, (896 - oy * 128) / 1024, 1.0f / 8, 1.0f / 8), true);
