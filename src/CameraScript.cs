@@ -20,9 +20,9 @@ public class CameraScript : MonoBehaviour {
 		diffz=0f;
  		thisTransform.eulerAngles = new Vector3(40f, 90f,0f);
 		// The start offset is 33 and 12 scaled by mult, with mult at 8 giving (-264, 96, 0).
-		float newx= diffx * mult * 1f;
-		float newy = diffy * mult * 1f;
-		float newz = diffz * mult * 1f;
+		float newx= diffx * mult;
+		float newy = diffy * mult;
+		float newz = diffz * mult;
 		thisTransform.position = new Vector3 (-newx, newy, -newz);
 	}
 
@@ -42,10 +42,9 @@ public class CameraScript : MonoBehaviour {
 		  } 
 		} 
 
-		float newmult= mult*1f;
-		float newx= diffx * newmult;
-		float newy = diffy * newmult;
-		float newz = diffz * newmult;
+		float newx= diffx * mult;
+		float newy = diffy * mult;
+		float newz = diffz * mult;
 
 		// In action 9 with the ball at positive x, the target x is scaled by 0.4 to keep the view
 		// nearer the centre.

@@ -381,13 +381,6 @@ public class Menu3D : MonoBehaviour
 				if(!onStage)
 						return;
 		
-				// This first value is always overwritten by the per-country title on the next
-				// line. titles needs an entry for each icountry.
-				Texture tt = title2104;
-		
-				tt = titles[TeamSelection.icountry];
-
-
 				GUIStyle label = new GUIStyle();
 				label.font = font0[size - 1];
 				label.normal.textColor = Color.white;
@@ -397,7 +390,7 @@ public class Menu3D : MonoBehaviour
 				if (step == 0)		
 				{
 						GUI.DrawTexture(new Rect(((Screen.width - 1380*scl)/2), ((Screen.height - 900*scl)/2), 1380*scl, 900*scl), screen, ScaleMode.ScaleToFit, true);
-						GUI.DrawTexture(new Rect(((Screen.width - 1380*scl+124*scl)/2), ((Screen.height - 900*scl+112*scl)/2), 450*scl, 240*scl), tt, ScaleMode.ScaleToFit, true);
+						GUI.DrawTexture(new Rect(((Screen.width - 1380*scl+124*scl)/2), ((Screen.height - 900*scl+112*scl)/2), 450*scl, 240*scl), titles[TeamSelection.icountry], ScaleMode.ScaleToFit, true);
 		
 						// Renders the 3D player camera only during Repaint, once per frame rather
 						// than once per GUI event.
@@ -413,8 +406,7 @@ public class Menu3D : MonoBehaviour
 						write (textes[ilang][2], (690)*scl-textes[ilang][2].Length*fontsize/2*(5.0f/textes[ilang][2].Length), 180*scl, font3, 5.0f/textes[ilang][2].Length);
 						write ((force).ToString()+textes[ilang][3], (700)*scl-((force).ToString()+textes[ilang][3]).Length*fontsize/2, 230*scl, font3, 1.0f);
 		
-						float _y = 0;		
-						_y = (Screen.height - 900*scl)/2+ 300*scl;
+						float _y = (Screen.height - 900*scl)/2+ 300*scl;
 						float yh = 84*scl;		
 						if(onCalendar)
 							GUI.Label(new Rect(((Screen.width/2 -300*scl) / 2), Screen.height/2, 600*scl, 80*scl), "generating calendar", label);
@@ -606,8 +598,7 @@ public class Menu3D : MonoBehaviour
 								eq.matches = new List<int>();
 								for (int j = 0; j < nTeams; j++) {
 										if (j != i) { // if my index is not equal to n j
-										int id = j;
-										eq.matches.Add (id);
+										eq.matches.Add (j);
 										}
 								}
 								Equipos[i] = eq;
@@ -638,8 +629,7 @@ public class Menu3D : MonoBehaviour
 										drawn.Add (eq1.index);
 										drawn.Add (idx);
 				
-										int match = 0;
-										for (match=0; match < eq2.matches.Count; match++)
+										for (int match = 0; match < eq2.matches.Count; match++)
 										{
 												if (eq2.matches [match] == eq1.index) {
 														eq2.matches.RemoveAt (match);

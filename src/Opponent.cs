@@ -250,8 +250,7 @@ public class Opponent : MonoBehaviour {
 
 		m.materials[0].mainTexture = jersey1;
 	// This picks 0..3, one of four fixed hair and body pairs.
-	int rp = Random.Range(0,4);
-		switch (rp) {
+		switch (Random.Range(0,4)) {
 		case 0:
 			m.materials[2].mainTexture = hair2;
 			m.materials[1].mainTexture = body1;
@@ -334,10 +333,6 @@ public class Opponent : MonoBehaviour {
 	}
 	
 	void OnGUI() {
-		// This value is replaced at once by the title for the current country.
-		Texture t = title2104;
-		t = titles [TeamSelection.icountry];
-		
 		GUIStyle style1 = new GUIStyle();
 		style1.font=font0[size-1];
 		style1.normal.textColor = Color.white;
@@ -348,7 +343,7 @@ public class Opponent : MonoBehaviour {
 
 		GUI.DrawTexture (new Rect((Screen.width-1380*scl+124*scl)/2,
 		                          (Screen.height-900*scl+112*scl)/2,
-		                          450*scl, 240*scl), t, ScaleMode.ScaleToFit, true, 0.0f);
+		                          450*scl, 240*scl), titles [TeamSelection.icountry], ScaleMode.ScaleToFit, true, 0.0f);
 		// The model camera renders only during the repaint event. That draws it once per frame,
 		// over the background and under the text drawn below.
 		if (Event.current.type.Equals(EventType.Repaint)) {   objCamera.Render();  }

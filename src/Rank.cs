@@ -32,7 +32,6 @@ public class Rank : MonoBehaviour
 		fontsize = 128*txtSizeRatio*0.4f;
 		tosort = new string[TeamSelection.nteams];
 		tosort1 = new string[TeamSelection.nteams];
-		string[] ranks = new string[TeamSelection.nteams];
 		// Each key is six digits: two for points, two for goal difference clamped at zero, two for
 		// team index, e.g. 7 points, +3, team 4 gives "070304". Two-digit padding only sorts
 		// correctly while points and difference stay below 100.
@@ -111,8 +110,7 @@ public class Rank : MonoBehaviour
 				string s2 = s.Substring(2,2);
 				// The last two key digits recover the team index, so the real signed difference is
 				// reread instead of the clamped one.
-				string s3 = (s.Substring(4,2));
-				int n = int.Parse(s3);
+				int n = int.Parse(s.Substring(4,2));
 				int id = GameManager.getAverage(n);
 				if(id>0) s2 = "+"+id;
 				else s2 = ""+id;

@@ -331,14 +331,10 @@ public class Strategy3D : MonoBehaviour
 		margin.alignment = TextAnchor.MiddleCenter;
 		GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 
-		Texture[] tt = titles2014;
-
-		tt = titles;
-
 		//background
 		GUI.DrawTexture (new Rect ((Screen.width - 1380 * scl) / 2, (Screen.height - 900 * scl) / 2, 1380 * scl, 900 * scl), screen, ScaleMode.StretchToFill, true, 0);
 		//title
-		GUI.DrawTexture (new Rect ((Screen.width - 1380 * scl + 124 * scl) / 2, (Screen.height - 900 * scl + 112 * scl) / 2, 450 * scl, 240 * scl), tt [Menu3D.ilang], ScaleMode.StretchToFill, true, 0);
+		GUI.DrawTexture (new Rect ((Screen.width - 1380 * scl + 124 * scl) / 2, (Screen.height - 900 * scl + 112 * scl) / 2, 450 * scl, 240 * scl), titles [Menu3D.ilang], ScaleMode.StretchToFill, true, 0);
 
 		// Shifts left by half the string's glyph width to roughly center the formation name around
 		// canvas x 940.

@@ -145,7 +145,7 @@ public class TeamSelection : MonoBehaviour
 		for(int i=0;i<nteams;i++){
 			// Textures are loaded by club name. A missing resource leaves the slot null and the
 			// jersey shows no texture.
-			teamJerseys[i]=(Texture)Resources.Load("dresses/"+country[icountry]+"/"+teamNames[icountry][i]+"",typeof(Texture) );
+			teamJerseys[i]=(Texture)Resources.Load("dresses/"+country[icountry]+"/"+teamNames[icountry][i],typeof(Texture) );
 			teamJerseys_b[i]=(Texture)Resources.Load("dresses/"+country[icountry]+"/"+teamNames[icountry][i]+"_b",typeof(Texture) );
 		}
 		for(int j=0;j<5;j++){
