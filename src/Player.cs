@@ -96,6 +96,6 @@ public class Player : MonoBehaviour
 			return;
 		}
 		controller.Move(new Vector3(sroty*speed,0,croty*speed));
-		transform.eulerAngles = new Vector3(0,roty*57.2957795f,0);
+		transform.eulerAngles = new Vector3(0,roty*Mathf.Rad2Deg,0);
 	}
 }

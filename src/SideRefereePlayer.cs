@@ -7,8 +7,7 @@ public class SideRefereePlayer : Player
 {
 	void FixedUpdate(){
 		move();
-		// roty is in radians; the factor converts to degrees.
-		transform.eulerAngles = new Vector3(0,(roty*57.2957795f),0);
+		transform.eulerAngles = new Vector3(0,roty*Mathf.Rad2Deg,0);
 	}
 
 	void move(){

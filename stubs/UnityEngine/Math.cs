@@ -98,6 +98,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public const float PI = (float)System.Math.PI;
+		public const float Rad2Deg = 57.29578f;
 
 		public static float Abs (float f) { return System.Math.Abs (f); }
 		public static float Floor (float f) { return (float)System.Math.Floor (f); }
