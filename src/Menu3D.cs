@@ -544,7 +544,7 @@ public class Menu3D : MonoBehaviour
 				float posY = 0;
 				for (int i = 0; i < cs.Length; i++)
 				{			
-						int char2Ascii = 0;
+						int cell = 0;
 						char c = cs[i];
 						// A space draws nothing, but i still advances, so it leaves a one-glyph
 						// gap.
@@ -557,20 +557,20 @@ public class Menu3D : MonoBehaviour
 						// map to cells 30 to 40. Uppercase and any other character keep cell 0.
 						if(c >= 'a'){
 								if(c <= 'z')
-										char2Ascii = c-'a';
+										cell = c-'a';
 						}				
 						if(c >= '0'){
 								if(c <= ':')
-										char2Ascii = c-'0'+30;
+										cell = c-'0'+30;
 						}		
 						if(c == '%'){
-								char2Ascii = 27;
+								cell = 27;
 						}
 						// Converts the cell number to a row and column. V counts up from the
 						// bottom, so row 0 sits at v = 0.875. For example, '5' is cell 35, giving
 						// row 5 and column 5, so u = 0.625 and v = 0.25.
-						posY = Mathf.Floor(char2Ascii/6);
-						posX = char2Ascii-(posY*6);
+						posY = Mathf.Floor(cell/6);
+						posX = cell-(posY*6);
 						GUI.DrawTextureWithTexCoords(new Rect(((Screen.width - 1380*scl)/2)+x+i*fontsize*scale, ((Screen.height - 900*scl)/2)+y, fontsize*scale, fontsize*scale),  font, new Rect(posX * 128/1024, (896 - posY * 128)/1024, 0.125f, 0.125f), true);
 				}	
 		}
@@ -636,20 +636,20 @@ public class Menu3D : MonoBehaviour
 														eq2.nplayed++;
 												}
 										}
-										bool alread = true;
+										bool newPair = true;
 										for (int k = 0; k < Encuentros.Count; k++) {
 												if ((Encuentros [k].team1 == eq1.index && 
 								Encuentros [k].team2 == eq2.index) ||
 								(Encuentros [k].team2 == eq1.index && 
 								Encuentros [k].team1 == eq2.index)) {
-														alread = false;
+														newPair = false;
 												}
 							
 										}
 										// Only new pairs are saved. nObtenidos counts the saved
 										// matches for the day and numbers their keys, for example
 										// "day0match3team2".
-										if (alread)	{
+										if (newPair)	{
 												e.team1 = eq1.index;
 												e.team2 = eq2.index;
 												Encuentros.Add (e);									

@@ -111,9 +111,9 @@ public class Rank : MonoBehaviour
 				// The last two key digits recover the team index, so the real signed difference is
 				// reread instead of the clamped one.
 				int n = int.Parse(s.Substring(4,2));
-				int id = GameManager.getAverage(n);
-				if(id>0) s2 = "+"+id;
-				else s2 = ""+id;
+				int average = GameManager.getAverage(n);
+				if(average>0) s2 = "+"+average;
+				else s2 = ""+average;
 				string s4 = TeamSelection.teamNames[TeamSelection.icountry][n];
 
 				GUI.Label(new Rect((Screen.width/2)*j+ 40f*scl, 136*scl+i*67*scl, 400*scl, 40f*scl), ""+(i+1+j*(TeamSelection.nteams/2)), my_Style1);

@@ -26,10 +26,10 @@ public class SideRefereePlayer : Player
 			if(action==0 || action==1){
 				if(Mathf.Abs(z-ball.position.z)>7.5f
 				   || ( naction<=0 && Mathf.Abs(z-ball.position.z)>4.5f ) || Random.Range(0,100)==0){
-					float fx=(Ball.action==10)?Ball.bfz:ball.position.z;
+					float fz=(Ball.action==10)?Ball.bfz:ball.position.z;
 					// Aims 4 units short of the ball on the side it is coming from, with a little
 					// jitter; a ball still in flight uses its landing z.
-					aimz = fx+((z>fx)?4:-4)+Random.Range(-1.0f,1.0f);
+					aimz = fz+((z>fz)?4:-4)+Random.Range(-1.0f,1.0f);
 					// Keeps the target within the touchline, pulling anything past 50.5 back to
 					// 46.5.
 					if(Mathf.Abs(aimz)>50.5f) aimz = (aimz>50.5f)?46.5f:-46.5f;

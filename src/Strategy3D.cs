@@ -324,11 +324,11 @@ public class Strategy3D : MonoBehaviour
 
 	private void OnGUI ()
 	{
-		GUIStyle margin = new GUIStyle ();
+		GUIStyle label = new GUIStyle ();
 		// font0 needs at least five entries, because size ranges from 1 to 5.
-		margin.font = font0 [size - 1];
-		margin.normal.textColor = Color.black;
-		margin.alignment = TextAnchor.MiddleCenter;
+		label.font = font0 [size - 1];
+		label.normal.textColor = Color.black;
+		label.alignment = TextAnchor.MiddleCenter;
 		GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 
 		//background
@@ -351,7 +351,7 @@ public class Strategy3D : MonoBehaviour
 			}
 			strategy = 0;
 		}
-		GUI.Label (new Rect ((Screen.width - 1380 * scl) / 2 + 75 * scl, py, 420 * scl, 80 * scl), strats [0], margin);
+		GUI.Label (new Rect ((Screen.width - 1380 * scl) / 2 + 75 * scl, py, 420 * scl, 80 * scl), strats [0], label);
 
 		py += sep;
 		if (GUI.Button (new Rect ((Screen.width - 1380 * scl) / 2 + 75 * scl, py, 420 * scl, 80 * scl), buttonTexture, GUI.skin.label)) {
@@ -360,7 +360,7 @@ public class Strategy3D : MonoBehaviour
 			}
 			strategy = 1;
 		}
-		GUI.Label (new Rect ((Screen.width - 1380 * scl) / 2 + 75 * scl, py, 420 * scl, 80 * scl), strats [1], margin);
+		GUI.Label (new Rect ((Screen.width - 1380 * scl) / 2 + 75 * scl, py, 420 * scl, 80 * scl), strats [1], label);
 
 		py += sep;
 		if (GUI.Button (new Rect ((Screen.width - 1380 * scl) / 2 + 75 * scl, py, 420 * scl, 80 * scl), buttonTexture, GUI.skin.label)) {
@@ -369,7 +369,7 @@ public class Strategy3D : MonoBehaviour
 			}
 			strategy = 2;
 		}
-		GUI.Label (new Rect ((Screen.width - 1380 * scl) / 2 + 75 * scl, py, 420 * scl, 80 * scl), strats [2], margin);
+		GUI.Label (new Rect ((Screen.width - 1380 * scl) / 2 + 75 * scl, py, 420 * scl, 80 * scl), strats [2], label);
 
 		py += sep;
 		if (GUI.Button (new Rect ((Screen.width - 1380 * scl) / 2 + 75 * scl, py, 420 * scl, 80 * scl), buttonTexture, GUI.skin.label)) {
@@ -378,7 +378,7 @@ public class Strategy3D : MonoBehaviour
 			}
 			strategy = 3;
 		}
-		GUI.Label (new Rect ((Screen.width - 1380 * scl) / 2 + 75 * scl, py, 420 * scl, 80 * scl), strats [3], margin);
+		GUI.Label (new Rect ((Screen.width - 1380 * scl) / 2 + 75 * scl, py, 420 * scl, 80 * scl), strats [3], label);
 
 		py += sep;
 		if (GUI.Button (new Rect ((Screen.width - 1380 * scl) / 2 + 75 * scl, py, 420 * scl, 80 * scl), buttonTexture, GUI.skin.label)) {
@@ -387,7 +387,7 @@ public class Strategy3D : MonoBehaviour
 			}
 			strategy = 4;
 		}
-		GUI.Label (new Rect ((Screen.width - 1380 * scl) / 2 + 75 * scl, py, 420 * scl, 80 * scl), strats [4], margin);
+		GUI.Label (new Rect ((Screen.width - 1380 * scl) / 2 + 75 * scl, py, 420 * scl, 80 * scl), strats [4], label);
 
 		py += sep;
 		// Play button. The stored configuration uses the same 1-based numbering as
@@ -399,7 +399,7 @@ public class Strategy3D : MonoBehaviour
 			GameManager.configuration = strategy + 1;
 			Application.LoadLevel ("Opponent");
 		}
-		GUI.Label (new Rect ((Screen.width - 1380 * scl) / 2 + 75 * scl, py, 420 * scl, 80 * scl), textes [ilang] [6], margin);
+		GUI.Label (new Rect ((Screen.width - 1380 * scl) / 2 + 75 * scl, py, 420 * scl, 80 * scl), textes [ilang] [6], label);
 
 		py += sep;
 

@@ -231,28 +231,28 @@ public class TeamSelection : MonoBehaviour
 		float newY=0;
 		char[] charList=s.ToCharArray();
 		for(int i=0;i<charList.Length;i++){
-			int ascii=0;
+			int cell=0;
 			char curChar=charList[i];
 			// Spaces draw nothing, but i still advances, so the gap stays.
 			if(curChar==' ') continue;
 			if(curChar>='a' && curChar<='z'){
-				ascii=curChar-'a';
+				cell=curChar-'a';
 			}
 			
 			// Covers '0' to ':'; subtracting 18 puts '0' at atlas index 30. Characters outside
 			// these ranges fall back to index 0.
 			if(curChar>='0' && curChar<=':'){
-				ascii=curChar-18;
+				cell=curChar-18;
 			}
 			
 			if(curChar=='%'){
-				ascii=27;
+				cell=27;
 			}
 			
 			// Glyph atlas is a 6-wide grid: e.g. 'h' gives index 7, row 1, column 1. The integer
 			// division already floors.
-			newY=Mathf.Floor(ascii/6);
-			newX=ascii-newY*6;
+			newY=Mathf.Floor(cell/6);
+			newX=cell-newY*6;
 			
 			// Each atlas cell is 128 px of a 1024 px texture (0.125 in UV). V is measured from the
 			// bottom, so row 0 starts at 896/1024.
